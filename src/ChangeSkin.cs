@@ -1,12 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Skin button whose click handler does nothing, so tapping it changes nothing.
+/// Skin button. The tile is named after its skin texture, so a tap puts that skin on.
 /// </summary>
 public class ChangeSkin : MonoBehaviour
 {
 
     void OnClick ()
     {
+        Singleton<OutfitProperties>.Instance.ChangeSkinTone (gameObject.name);
     }
 }

@@ -167,7 +167,9 @@ public class GameManager : MonoBehaviour {
     /// </summary>
     /// <param name="g">New state of the game.</param>
     void HandleGameStateChanged(GameState g)
-    {}
+    {
+        currentState = g;
+    }
 
     /// <summary>
     /// Raises the GameStateChanged event with a specific GameState

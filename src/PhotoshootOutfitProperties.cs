@@ -37,21 +37,20 @@ public class PhotoshootOutfitProperties : MonoBehaviour
     /// </summary>
     public void ResetCharacter()
     {
-        // Upper bounds assume at least three gowns, shoes, hats and hairs; a shorter inspector
+        // Upper bounds assume at least three gowns, shoes, hats, bags and hairs; a shorter inspector
         // array throws IndexOutOfRange.
         for (int i = 0; i < 3; i++)
         {
             gownMesh[i].gameObject.SetActive(false);
             shoesMesh[i].gameObject.SetActive(false);
             hatMesh[i].gameObject.SetActive(false);
+            bagMesh[i].gameObject.SetActive(false);
             hairsMesh[i].gameObject.SetActive(false);
         }
-        // Only the first two bags are turned off, so a third bag stays as it was.
         for (int j = 0; j < 2; j++)
         {
             shirtMesh[j].gameObject.SetActive(false);
             skirtMesh[j].gameObject.SetActive(false);
-            bagMesh[j].gameObject.SetActive(false);
         }
 
         // Hairs 3 and 4 are the variants worn under a hat and lie outside the first loop.
@@ -374,7 +373,7 @@ public class PhotoshootOutfitProperties : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Requires at least three bags, even though ResetCharacter only clears two.
+	/// Requires at least three bags, as ResetCharacter clears three.
 	/// </summary>
 	public void ChangeBag (string bagId) {
         if (bagId.Contains("bag_01"))

@@ -1,11 +1,11 @@
 using UnityEngine;
 
-/// <summary>
-/// A click on this button leaves the outfit unchanged.
-/// </summary>
 public class RemoveHair : MonoBehaviour {
     void OnClick()
     {
-        
+        // An empty id means the default hair, and the model gets null.
+        OutfitProperties.Instance.ChangeHairs("");
+        CreateOutfit.Instance.setHairsId("");
+        CharacterOutfit.Instance.ChangeHairs(null);
     }
 }

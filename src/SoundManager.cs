@@ -152,7 +152,7 @@ public class SoundManager : MonoBehaviour
         }
     }
 
-    public void PlaySFXClip(SoundClipName clipIndex, bool loop)
+    public void PlaySFXClip(SoundClipName clipIndex, bool loop = false)
     {
         sfxAudioSource.clip = sfxClips[(int)clipIndex];
         sfxAudioSource.loop = loop;

@@ -32,12 +32,14 @@ public class WorldEventMenu : BaseMenu {
 
 	public void EnterEventButtonCallback()
 	{
-
+		Singleton<EventsManager>.Instance._currentEventId = Singleton<EventsManager>.Instance._selectedEventId;
+		GameManager.Instance.isEventMood = true;
+		startEvent();
 	}
 	
 	public void startEvent()
 	{
-		
+		MenuManager.Instance.PushMenu(GameManager.GameState.CharacterSelection);
 	}
 
 }
