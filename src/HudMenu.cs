@@ -54,6 +54,7 @@ public class HudMenu : MonoBehaviour
     {
         GameManager.GameState state = GameManager.Instance.currentState;
         nextButton.SetActive(state == GameManager.GameState.CharacterSelection || state == GameManager.GameState.Closet);
+        updateHUD();
     }
 
     public void NextButtonCallback()

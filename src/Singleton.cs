@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Base for the scene's one-of-a-kind components. Instance is the scene's T, looked up once and
-/// kept; it is looked up again when the kept one has been destroyed.
+/// Base for the scene's one-of-a-kind components. Instance is the scene's T, kept from its Awake
+/// (so it is found while its object is hidden) or else looked up among the active objects; it is
+/// looked up again when the kept one has been destroyed.
 /// </summary>
 public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 {
@@ -18,5 +19,10 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
             }
             return instance;
         }
+    }
+
+    void Awake()
+    {
+        instance = this as T;
     }
 }
