@@ -151,7 +151,7 @@ public static class Program
     /// <summary>One object: its active flag and its components' public fields.</summary>
     static string Show(GameObject go)
     {
-        List<string> lines = new List<string> { go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + ", position " + go.transform.position };
+        List<string> lines = new List<string> { go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + ", layer " + go.layer + ", position " + go.transform.position };
         foreach (Component c in go.GetComponents<Component>())
         {
             List<string> fields = new List<string>();

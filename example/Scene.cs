@@ -381,11 +381,12 @@ public class Scene
         }
         Camera mapCamera = Make<Camera>("MapCamera", worldT);
         mapCamera.orthographicSize = 2f;
-        mapCamera.transform.position = new Vector3(0f, 0f, -10f);
+        mapCamera.transform.position = new Vector3(100f, 0f, -10f);
         OrthographicZoom mapZoom = mapCamera.gameObject.AddComponent<OrthographicZoom>();
         mapZoom.detailedMapTexture = Make<UITexture>("Map", worldT);
         mapZoom.detailedMapTexture.mainTexture = Resources.Load<Texture>("Maps/Paris");
         mapZoom.targetImage = mapZoom.detailedMapTexture.transform;
+        mapZoom.targetImage.position = new Vector3(100f, 0f, 0f);
         mapZoom.detailedMapTexture.gameObject.AddComponent<BoxCollider>().size = new Vector3(16f, 9f, 0.1f);
         InboxPanel inbox = Make<InboxPanel>("InboxPanel", worldT);
         inbox.MessageWindowObject = Make<UIScrollView>("MessageWindow", inbox.transform).gameObject;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Shows the scene's menus through a stack: the menu on top is the current one. A popup is
-/// shown over the menu below it; any other menu hides the one below while it is on top.
+/// shown over the menus below it; any other menu hides them while it is on top.
 /// </summary>
 public class MenuManager : Singleton<MenuManager>
 {
@@ -39,9 +39,12 @@ public class MenuManager : Singleton<MenuManager>
         }
 
         BaseMenu menu = GetMenu(state);
-        if (menuStack.Count > 0 && !menu.isPopup)
+        if (!menu.isPopup)
         {
-            menuStack.Peek().gameObject.SetActive(false);
+            foreach (BaseMenu below in menuStack)
+            {
+                below.gameObject.SetActive(false);
+            }
         }
         menuStack.Push(menu);
         menu.gameObject.SetActive(true);
