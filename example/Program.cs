@@ -29,13 +29,15 @@ public static class Program
             }
             try
             {
-                Console.WriteLine(Run(line.Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries)));
+                Console.WriteLine(Run(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)));
+            }
+            catch (TargetInvocationException e)
+            {
+                Console.WriteLine("error: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message + Environment.NewLine + e.InnerException.StackTrace);
             }
             catch (Exception e)
             {
-                if (e is TargetInvocationException)
-                    e = e.InnerException;
-                Console.WriteLine("error: " + e.GetType().Name + ": " + e.Message + Environment.NewLine + e.StackTrace);
+                Console.WriteLine("error: " + e.Message);
             }
         }
     }
@@ -59,7 +61,7 @@ public static class Program
                 UICamera.hoveredObject = null;
                 break;
             case "call":
-                Call(Named(words[1]), words[2], words.Length > 3 ? words[3] : null);
+                Call(Named(words[1]), words[2], words[3..]);
                 break;
             case "slide":
                 Named(words[1]).GetComponent<UIProgressBar>().value = float.Parse(words[2], CultureInfo.InvariantCulture);
@@ -83,21 +85,37 @@ public static class Program
         return "ok";
     }
 
-    /// <summary>A button's On Click binding: the named method of a component of the object, with
-    /// the argument as text, a number, an enum value or the name of an object.</summary>
-    static void Call(GameObject go, string methodName, string argument)
+    /// <summary>A button's On Click binding: the named method of a component of the object (or of
+    /// one of its public fields, written field.Method), with each argument as text, a number, an
+    /// enum value or the name of an object.</summary>
+    static void Call(GameObject go, string methodName, string[] arguments)
     {
-        int count = argument == null ? 0 : 1;
+        string[] path = methodName.Split('.');
         foreach (Component c in go.GetComponents<Component>())
-            foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
+        {
+            object target = c;
+            if (path.Length > 1)
             {
-                if (m.Name != methodName || m.GetParameters().Length != count)
+                FieldInfo field = c.GetType().GetField(path[0], BindingFlags.Instance | BindingFlags.Public);
+                target = field == null ? null : field.GetValue(c);
+            }
+            if (target == null)
+                continue;
+            foreach (MethodInfo m in target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
+            {
+                ParameterInfo[] parameters = m.GetParameters();
+                if (m.Name != path[path.Length - 1] || parameters.Length != arguments.Length)
                     continue;
-                object[] args = count == 0 ? null : new[] { Argument(m.GetParameters()[0].ParameterType, argument) };
-                m.Invoke(c, args);
+                object[] args = new object[arguments.Length];
+                for (int i = 0; i < args.Length; i++)
+                    args[i] = Argument(parameters[i].ParameterType, arguments[i]);
+                object result = m.Invoke(target, args);
+                if (result != null)
+                    Console.WriteLine("returned " + result);
                 return;
             }
-        throw new ArgumentException(go.name + " has no method " + methodName);
+        }
+        throw new ArgumentException(go.name + " has no method " + methodName + " taking " + arguments.Length + " argument(s)");
     }
 
     static object Argument(Type type, string text)

@@ -311,7 +311,7 @@ public class Scene
         voting.po.playerModel = Model<PhotoshootOutfitProperties>("PlayerModel", voting.transform, "Player");
         voting.po.rivalModel = Model<PhotoshootOutfitProperties>("RivalModel", voting.transform, "Rival");
         voting.coins = Make<ParticleEmitter>("CoinsEmitter", voting.transform);
-        Tween<TweenPosition>(voting.coins.gameObject);
+        Tween<TweenPosition>(voting.coins.gameObject).onFinished.Add(new EventDelegate(voting.finishCoinEffect));
         Make<ParticleEmitter>("CoinsSparkle", voting.coins.transform);
 
         ShopPanel shop = Make<ShopPanel>("ShopPanel", uiT);
