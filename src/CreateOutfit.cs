@@ -40,9 +40,17 @@ public class CreateOutfit : MonoBehaviour
         _outfit.hairId = hairsId;
     }
 
+    /// <summary>
+    /// A hat and the crown are never worn together (OutfitProperties.ChangeHat and ChangeCrown each
+    /// take the other off), so putting one on clears the other's id.
+    /// </summary>
     public void setHatId(string hatId)
     {
         _outfit.accessories.hatId = hatId;
+        if (hatId != string.Empty)
+        {
+            _outfit.jewelry.ringId = string.Empty;
+        }
     }
 
     public void setBagId(string bagId)
@@ -72,6 +80,7 @@ public class CreateOutfit : MonoBehaviour
         else if (accessoryId.Contains("crown_"))
         {
             _outfit.jewelry.ringId = accessoryId;
+            _outfit.accessories.hatId = string.Empty;
         }
         else if (accessoryId.Contains("jewellery_"))
         {
