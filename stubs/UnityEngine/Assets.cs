@@ -212,7 +212,6 @@ namespace UnityEngine
     {
         OSXPlayer,
         IPhonePlayer,
-        Android,
         LinuxPlayer
     }
 
@@ -277,8 +276,6 @@ namespace UnityEngine
     public enum KeyCode
     {
         None = 0,
-        Escape = 27,
-        Space = 32,
         A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
     }
 

@@ -63,11 +63,6 @@ namespace UnityEngine
                     Engine.Send(this, value ? "OnEnable" : "OnDisable");
             }
         }
-
-        public bool isActiveAndEnabled
-        {
-            get { return enabledFlag && go.live && go.activeInHierarchy; }
-        }
     }
 
     public class MonoBehaviour : Behaviour
@@ -93,11 +88,6 @@ namespace UnityEngine
         public void CancelInvoke(string methodName)
         {
             Engine.Cancel(this, methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return Engine.IsScheduled(this, methodName);
         }
     }
 }

@@ -284,11 +284,6 @@ namespace UnityEngine
             invokes.RemoveAll(i => ReferenceEquals(i.target, target) && (method == null || i.method == method));
         }
 
-        internal static bool IsScheduled(MonoBehaviour target, string method)
-        {
-            return invokes.Exists(i => ReferenceEquals(i.target, target) && i.method == method);
-        }
-
         static void RunInvokes()
         {
             while (true)

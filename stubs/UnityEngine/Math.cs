@@ -45,7 +45,6 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
         public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
         public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
         public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
@@ -83,11 +82,6 @@ namespace UnityEngine
         {
             t = Mathf.Clamp01(t);
             return a + (b - a) * t;
-        }
-
-        public static float Distance(Vector3 a, Vector3 b)
-        {
-            return (a - b).magnitude;
         }
 
         public override string ToString()
@@ -141,17 +135,6 @@ namespace UnityEngine
             return new Vector3(p.x, p.y, p.z);
         }
 
-        /// <summary>The turn about the up axis in degrees (0 to 360), the part of Unity's
-        /// eulerAngles that the game's rotations use.</summary>
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                float yaw = (float)(Math.Atan2(2f * (w * y + x * z), 1f - 2f * (y * y + x * x)) * Mathf.Rad2Deg);
-                return new Vector3(0f, (yaw + 360f) % 360f, 0f);
-            }
-        }
-
         public override string ToString()
         {
             return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2}, {3:F2})", x, y, z, w);
@@ -161,7 +144,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float Deg2Rad = (float)(Math.PI / 180.0);
-        public const float Rad2Deg = (float)(180.0 / Math.PI);
 
         public static float Abs(float f) { return Math.Abs(f); }
 
