@@ -121,4 +121,20 @@ public class ShowTests : SceneTest
         Assert.Contains(" PhotoHat1=hat_01_01", Worn("PhotoModel"));
         Assert.DoesNotContain(" PhotoCrown", Worn("PhotoModel"));
     }
+
+    [Fact]
+    public void ANewLevelTakesEveryBagOffThePhotoShootModel()
+    {
+        Load(1000);
+        ToCloset();
+        TryOn("Bags", "05_DU_acc_bag_mat");
+        Yes();
+        Next();
+        Assert.Contains(" PhotoBag3=", Worn("PhotoModel"));
+
+        MenuManager.Instance.PopMenuToState(State.LevelSelection);
+        Level("Level1");
+
+        Assert.DoesNotContain(" PhotoBag", Worn("PhotoModel"));
+    }
 }
