@@ -74,35 +74,18 @@ public class PopUpPanel : BaseMenu
         switch (popUpType)
         {
             case Type.PurchaseConfirmation:
-                if (GameManager.Instance.PurchaseAnItem(GameManager.Instance.GetSelectedItem()))
-                {
-                    MenuManager.Instance.PopMenu();
-                }
-                else
+                bool bought = GameManager.Instance.PurchaseAnItem(GameManager.Instance.GetSelectedItem());
+                if (!bought)
                 {
                     UndoTryOn();
-                    SetPopUpType(Type.InGameInApp);
                 }
+                CloseIfBought(bought);
                 break;
             case Type.CharacterPurchase:
-                if (GameManager.Instance.PurchaseCharacter(selectedCharacter))
-                {
-                    MenuManager.Instance.PopMenu();
-                }
-                else
-                {
-                    SetPopUpType(Type.InGameInApp);
-                }
+                CloseIfBought(GameManager.Instance.PurchaseCharacter(selectedCharacter));
                 break;
             case Type.LevelPurchase:
-                if (GameManager.Instance.PurchaseAnEvent(selectedEvent))
-                {
-                    MenuManager.Instance.PopMenu();
-                }
-                else
-                {
-                    SetPopUpType(Type.InGameInApp);
-                }
+                CloseIfBought(GameManager.Instance.PurchaseAnEvent(selectedEvent));
                 break;
             case Type.LevelDetails:
                 MenuManager.Instance.PopMenu();
@@ -118,6 +101,21 @@ public class PopUpPanel : BaseMenu
             default:
                 MenuManager.Instance.PopMenu();
                 break;
+        }
+    }
+
+    /// <summary>
+    /// A purchase made closes the popup; one refused for want of coins turns it into the coin store.
+    /// </summary>
+    private void CloseIfBought(bool bought)
+    {
+        if (bought)
+        {
+            MenuManager.Instance.PopMenu();
+        }
+        else
+        {
+            SetPopUpType(Type.InGameInApp);
         }
     }
 
