@@ -41,8 +41,8 @@ public static class DataProvider
         // the current lock state. The first entry in each list has price 0 and is passed false, so
         // it is open from the start.
         tempItems.Add("01_DU_dress_long_coolindigo", new StandardItem("01_DU_dress_long_coolindigo", "Formal", "gown_01_01", false, false, 15, 5, 0,false));
-        // The last argument is a constant true on these items and is not read from PlayerPrefs.
-        // Whatever stores their unlocked state has to do so somewhere other than this lock flag.
+        // The last argument is a constant true on these items; the StandardItem constructor reads
+        // their saved unlocked state back from PlayerPrefs (ValidateItem on category and image name).
         tempItems.Add("02_DU_dress_long_sunnyday", new StandardItem("02_DU_dress_long_sunnyday", "Formal", "gown_01_02", true, false, 20, 8, 100,true));
         tempItems.Add("03_DU_dress_long_yellow", new StandardItem("03_DU_dress_long_yellow", "Formal", "gown_01_03", true, false, 25, 10, 200,true));
         tempItems.Add("04_DU_dress_long_sparklingred", new StandardItem("04_DU_dress_long_sparklingred", "Formal", "gown_02_01", true, false, 25, 13, 300,true));

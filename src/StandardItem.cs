@@ -30,7 +30,8 @@ public class StandardItem
         formalScore = _formalScore;
         casualScore = _casualScore;
         coin_price = _coin_price;
-        isLocked = _isLocked;
+        // An item built locked stays unlocked once SaveData has saved it so.
+        isLocked = _isLocked && DataProvider.ValidateItem(_category, _imageName);
     }
 
     public void makeClone(ref StandardItem target)

@@ -135,6 +135,24 @@ public class ClosetTests : SceneTest
     }
 
     [Fact]
+    public void AnItemBoughtInOneRunIsStillOwnedInTheNext()
+    {
+        Load(100);
+        ToCloset();
+        TryOn("Gowns", "02_DU_dress_long_sunnyday");
+        Yes();
+
+        Restart();
+        ToCloset();
+        Assert.False(TileLocked("02_DU_dress_long_sunnyday"));
+        Tap("02_DU_dress_long_sunnyday");
+        Run(0.3f);
+        Assert.False(Active("PopUpPanel"));
+        Assert.Contains(" Gown1=gown_01_02", Worn());
+        Assert.Equal(0, GM.availableCoins);
+    }
+
+    [Fact]
     public void TheHueSliderTintsTheLastChangedItem()
     {
         Load();

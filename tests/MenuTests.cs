@@ -204,6 +204,20 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
+    public void QuittingAtTheSplashKeepsANewPlayersCoinsAndAtLevelsSavesThem()
+    {
+        Load();
+        Host.Quit();
+        Restart();
+        ToLevels();
+        Assert.Equal(100, GM.availableCoins);
+        Assert.False(PlayerPrefs.HasKey("PLAYER_COINS"));
+
+        Host.Quit();
+        Assert.Equal(100, PlayerPrefs.GetInt("PLAYER_COINS"));
+    }
+
+    [Fact]
     public void ACharacterTooDearOpensTheCoinStoreAndStaysLocked()
     {
         Load();

@@ -57,11 +57,14 @@ namespace UnityEngine
             Input.keysDown.Add(key);
         }
 
+        /// <summary>OnApplicationQuit to every component, enabled or not, of the objects active in
+        /// the hierarchy, as Unity sends it.</summary>
         public static void Quit()
         {
             foreach (GameObject go in Engine.LiveObjects())
-                foreach (Component c in go.components.ToArray())
-                    Engine.Send(c, "OnApplicationQuit");
+                if (go.activeInHierarchy)
+                    foreach (Component c in go.components.ToArray())
+                        Engine.Send(c, "OnApplicationQuit");
         }
 
         /// <summary>Destroys every object of the scene at once and resets time and input.</summary>
