@@ -391,7 +391,6 @@ public class Scene
         InboxPanel inbox = Make<InboxPanel>("InboxPanel", worldT);
         inbox.MessageWindowObject = Make<UIScrollView>("MessageWindow", inbox.transform).gameObject;
         inbox.MessageGridObject = Make<UIGrid>("MessageGrid", inbox.MessageWindowObject.transform).gameObject;
-        inbox.MessageGridObject.AddComponent<UITable>();
         inbox.MessageBackgroundObject = Make<UIWidget>("MessageBackground", inbox.transform).gameObject;
         for (int i = 0; i < 3; i++)
             Make<MessageItem>("Message" + (i + 1), inbox.MessageGridObject.transform);

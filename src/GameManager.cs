@@ -249,6 +249,7 @@ public class GameManager : MonoBehaviour {
     if (GameObject.FindGameObjectsWithTag("GameManager").Length > 1)
         {
             Destroy(gameObject);
+            return;
         }
         else
         {

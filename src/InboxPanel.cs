@@ -71,10 +71,10 @@ public class InboxPanel : BaseMenu
             }
         }
 
-        // Scroll position is reset before the table repositions on its next update, so the list
+        // Scroll position is reset before the grid repositions on its next update, so the list
         // starts at the top.
         MessageWindowObject.GetComponent<UIScrollView>().ResetPosition();
-        MessageGridObject.GetComponent<UITable>().repositionNow = true;
+        MessageGridObject.GetComponent<UIGrid>().repositionNow = true;
         MessageGridObject.GetComponent<UIAnchor>().enabled = true;
     }
 

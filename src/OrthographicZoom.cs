@@ -47,12 +47,14 @@ public class OrthographicZoom : MonoBehaviour
     void OrthoZoom(float x, float y)
     {
         GetComponent<Camera>().transform.position = new Vector3(x, y, defaultCenter.z);
+        target = GetComponent<Camera>().transform.position;
     }
 
     Vector3 GetTarget()
     {
         RaycastHit hit = new RaycastHit();
-        Physics.Raycast(GetComponent<Camera>().ScreenPointToRay(Input.mousePosition), out hit);
+        if (!Physics.Raycast(GetComponent<Camera>().ScreenPointToRay(Input.mousePosition), out hit))
+            return target;
         clicked = true;
         return hit.point;
     }

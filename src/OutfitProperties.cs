@@ -61,8 +61,14 @@ public class OutfitProperties : Singleton<OutfitProperties> {
         crownMesh.gameObject.SetActive(false);
         jewelleryMesh.gameObject.SetActive(false);
         gogglesMesh.gameObject.SetActive(false);
+        // The swimsuit goes too, and with it the "N" skin variant; the skin tone itself is kept.
+        swimsuitMesh.gameObject.SetActive(false);
+        if (skinMesh.sharedMaterial.name.EndsWith("N"))
+        {
+            ChangeSkinTone(skinMesh.sharedMaterial.name.Substring(0,skinMesh.sharedMaterial.name.Length-1));
+        }
         // The default look is shirt 1, pants, hair 1 and shoes 1, each with a fixed material
-        // loaded from Resources. The skin and swimsuit are left unchanged.
+        // loaded from Resources.
         shirtMesh[0].gameObject.SetActive(true);
         shirtMesh[0].sharedMaterial = Resources.Load<Material>("Dresses/Shirts/Materials/" + "shirt_01_01");
         pantsMesh.gameObject.SetActive(true);
@@ -128,8 +134,9 @@ public class OutfitProperties : Singleton<OutfitProperties> {
     /// <param name="bottomsId">Bottoms identifier.</param>
     public void ChangeBottoms(string bottomsId)
     {
-        // Bottoms never go with a swimsuit, so the "N" skin variant is dropped before the pants or
-        // skirt is shown.
+        // Bottoms never go with a swimsuit, so the swimsuit and its "N" skin variant are dropped
+        // before the pants or skirt is shown.
+        swimsuitMesh.gameObject.SetActive(false);
         if (skinMesh.sharedMaterial.name.EndsWith("N"))
         {
             ChangeSkinTone(skinMesh.sharedMaterial.name.Substring(0,skinMesh.sharedMaterial.name.Length-1));
@@ -370,8 +377,8 @@ public class OutfitProperties : Singleton<OutfitProperties> {
         else if (hairsId.Contains("hairs_02"))
         {
             // Hair meshes 3 and 4 are the hat-compatible versions of styles 2 and 3. With any hat
-            // active, the alternate mesh is shown instead, and it keeps its own existing material
-            // because no material is loaded for it.
+            // active, the alternate mesh is shown instead; the style's own mesh gets the material
+            // too, so it shows the same colour when the hat comes off.
             if (!hatMesh[0].gameObject.activeInHierarchy &&
                 !hatMesh[1].gameObject.activeInHierarchy &&
                  !hatMesh[2].gameObject.activeInHierarchy)
@@ -386,6 +393,8 @@ public class OutfitProperties : Singleton<OutfitProperties> {
             }
             else
             {
+                hairsMesh[1].sharedMaterial = Resources.Load<Material>("Hairs/Materials/"+hairsId);
+                hairsMesh[3].sharedMaterial = hairsMesh[1].sharedMaterial;
                 hairsMesh[0].gameObject.SetActive(false);
                 hairsMesh[1].gameObject.SetActive(false);
                 hairsMesh[2].gameObject.SetActive(false);
@@ -410,6 +419,8 @@ public class OutfitProperties : Singleton<OutfitProperties> {
             }
             else
             {
+                hairsMesh[2].sharedMaterial = Resources.Load<Material>("Hairs/Materials/"+hairsId);
+                hairsMesh[4].sharedMaterial = hairsMesh[2].sharedMaterial;
                 hairsMesh[0].gameObject.SetActive(false);
                 hairsMesh[1].gameObject.SetActive(false);
                 hairsMesh[2].gameObject.SetActive(false);
@@ -612,7 +623,8 @@ public class OutfitProperties : Singleton<OutfitProperties> {
         if (crownId != string.Empty)
         {
             // Crown and hats are mutually exclusive, and ChangeHat likewise hides the crown.
-            // Hiding hats here does not undo the hat-compatible hair swap made by ChangeHat.
+            // Taking the hat off also undoes the hat-compatible hair swap made by ChangeHat.
+            ChangeHat(string.Empty);
             hatMesh[0].gameObject.SetActive(false);
             hatMesh[1].gameObject.SetActive(false);
             hatMesh[2].gameObject.SetActive(false);
@@ -695,12 +707,10 @@ public class OutfitProperties : Singleton<OutfitProperties> {
     /// <param name="originalOutfit">Original outfit.</param>
     public void RevertLastWornItem(OutFit originalOutfit)
     {
-        // Dress goes first so that ChangeBottoms afterwards can restore the pants or skirt hidden
-        // by a gown or swimsuit.
-        ChangeDress(originalOutfit.dressId);
-        // ChangeBottoms removes the "N" skin variant, so reverting to a swimsuit outfit leaves the
-        // non-swimsuit skin.
+        // Bottoms go first and the dress after them, so a gown or swimsuit hides the pants or skirt
+        // again and a swimsuit gets back the "N" skin variant that ChangeBottoms removes.
         ChangeBottoms(originalOutfit.bottomId);
+        ChangeDress(originalOutfit.dressId);
         ChangeShoes(originalOutfit.shoeId);
         // An empty hair id is skipped so that reverting does not force hair 1 over the current
         // style.

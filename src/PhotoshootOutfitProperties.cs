@@ -32,8 +32,8 @@ public class PhotoshootOutfitProperties : MonoBehaviour
     #region Outfit customizations
 
     /// <summary>
-    /// Restores the default look: everything off, then shirt 0, pants, hair 0 and shoe 0 back on
-    /// with fixed materials from Resources. The swimsuit is not switched off here.
+    /// Restores the default look: everything off, the swimsuit included, then shirt 0, pants,
+    /// hair 0 and shoe 0 back on with fixed materials from Resources.
     /// </summary>
     public void ResetCharacter()
     {
@@ -57,6 +57,7 @@ public class PhotoshootOutfitProperties : MonoBehaviour
         hairsMesh[3].gameObject.SetActive(false);
         hairsMesh[4].gameObject.SetActive(false);
         pantsMesh.gameObject.SetActive(false);
+        swimsuitMesh.gameObject.SetActive(false);
        
         glovesMesh.gameObject.SetActive(false);
         crownMesh.gameObject.SetActive(false);
@@ -162,11 +163,12 @@ public class PhotoshootOutfitProperties : MonoBehaviour
     }
    
 	/// <summary>
-	/// A gown replaces shirts, skirts and pants, so those go off before one gown is chosen. An id
-	/// matching no gown leaves every gown hidden.
+	/// A gown replaces shirts, skirts, pants and the swimsuit, so those go off before one gown is
+	/// chosen. An id matching no gown leaves every gown hidden.
 	/// </summary>
 	public void ChangeGown (string gownId) {
         pantsMesh.gameObject.SetActive(false);
+        swimsuitMesh.gameObject.SetActive(false);
         foreach (var item in shirtMesh)
 	    {
             item.gameObject.SetActive(false);
@@ -235,6 +237,7 @@ public class PhotoshootOutfitProperties : MonoBehaviour
         gownMesh[0].gameObject.SetActive(false);
         gownMesh[1].gameObject.SetActive(false);
         gownMesh[2].gameObject.SetActive(false);
+        swimsuitMesh.gameObject.SetActive(false);
         if (shirtId.Contains("shirt_01"))
         {
             shirtMesh[0].sharedMaterial = Singleton<OutfitProperties>.Instance.shirtMesh[0].sharedMaterial;
@@ -585,14 +588,14 @@ public class PhotoshootOutfitProperties : MonoBehaviour
 
 	#endregion
 	/// <summary>
-	/// Order matters: bottoms run after the dress and clear swimsuit skin, and the hat runs after
-	/// hair so the hat-safe hair swap applies. Skin tone is set last, overwriting the tone chosen
-	/// during the dress and bottoms step.
+	/// Order matters: the dress runs after the bottoms so a gown or swimsuit hides them, and the hat
+	/// runs after hair so the hat-safe hair swap applies. Skin tone is set last, overwriting the
+	/// tone chosen during the bottoms and dress step.
 	/// </summary>
 	public void WearTheOutfit(OutFit originalOutfit)
 	{
-		ChangeDress(originalOutfit.dressId);
 		ChangeBottoms(originalOutfit.bottomId);
+		ChangeDress(originalOutfit.dressId);
 		ChangeShoes(originalOutfit.shoeId);
 		// An empty hair id is skipped so the current hair stays on instead of resetting to hair 0.
 		if(originalOutfit.hairId != string.Empty)

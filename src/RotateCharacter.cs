@@ -73,13 +73,16 @@ public class RotateCharacter : MonoBehaviour {
                             if (characterSwipeEfftect)
                             {
                                 characterSwipeEfftect = false;
-                                // Both hint tweens restart from the beginning and play together.
+                                // Both hint tweens restart from the beginning and play together; with
+                                // one tween assigned, it plays alone.
                                 if (characterSwipeTween.Length > 0)
                                 {
                                     characterSwipeTween[0].ResetToBeginning();
                                     characterSwipeTween[0].tweenFactor = 0;
                                     characterSwipeTween[0].PlayForward();
-
+                                }
+                                if (characterSwipeTween.Length > 1)
+                                {
                                     characterSwipeTween[1].ResetToBeginning();
                                     characterSwipeTween[1].tweenFactor = 0;
                                     characterSwipeTween[1].PlayForward();

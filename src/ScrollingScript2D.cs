@@ -35,15 +35,14 @@ public class ScrollingScript2D : MonoBehaviour {
 	public ScrollDirection scrollDirection = ScrollDirection.Down;
 
 	/// <summary>
-	/// Filled only when isLooping is set in Awake. It is kept ordered so the first entry is the
-	/// next part to leave and the last entry is the furthest behind.
+	/// Filled in Awake. It is kept ordered so the first entry is the next part to leave and the
+	/// last entry is the furthest behind.
 	/// </summary>
 	private List<Transform> backgroundPart;
 
 	void Awake()
 	{
 
-		if (isLooping)
 		{
 			//Get all the children
 			backgroundPart = new List<Transform>();
@@ -57,7 +56,7 @@ public class ScrollingScript2D : MonoBehaviour {
 			if (scrollDirection == ScrollDirection.Down||scrollDirection == ScrollDirection.Up)
 			{
 				// Ascending y puts the lowest part first, which is the one that leaves first when
-				// scrolling down.
+				// scrolling down; Up reverses the order below.
 				backgroundPart = backgroundPart.OrderBy(
                 t => t.position.y
                 ).ToList();
@@ -67,6 +66,11 @@ public class ScrollingScript2D : MonoBehaviour {
 				backgroundPart = backgroundPart.OrderBy(
                 t => t.position.x
                 ).ToList();
+			}
+			// Scrolling up or right, the highest or rightmost part leaves first.
+			if (scrollDirection == ScrollDirection.Up||scrollDirection == ScrollDirection.Right)
+			{
+				backgroundPart.Reverse();
 			}
 
 			if (scrollDirection == ScrollDirection.Down)

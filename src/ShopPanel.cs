@@ -161,15 +161,19 @@ public class ShopPanel : BaseMenu {
 
                         // An item with any other category gets no window and is not placed.
                         default:
+                            Destroy(shopItemObj);
                             continue;
 
                     }
 
 
                     // If a category's window or grid is left unassigned, items of that category
-                    // are skipped.
+                    // are skipped and their object destroyed.
                     if (targetWindow == null || targetGrid == null)
+                    {
+                        Destroy(shopItemObj);
                         continue;
+                    }
                     
                     Debug.Log("Item Found" + shopItemsList[level].itemProperties.category.ToLower());
                     shopItemObj.GetComponent<UIDragScrollView>().scrollView = targetWindow.GetComponent<UIScrollView>();

@@ -85,13 +85,13 @@ public class SoundManager : MonoBehaviour
 
     public void PlayMainMenuBGMClip()
     {
-        // Always plays bgmClips[0]. Play is skipped while the clip is already playing, so repeated
-        // calls do not restart the music.
+        // Always plays bgmClips[0]. Play is skipped while sound is muted or the clip is already
+        // playing, so repeated calls do not restart the music; ResumeAllSounds starts it.
         mainMenuBGMAudioSource.clip = bgmClips[0];
 		mainMenuBGMAudioSource.volume = 0.5f;
 
         mainMenuBGMAudioSource.loop = true;
-        if (!mainMenuBGMAudioSource.isPlaying)
+        if (isSoundEnabled && !mainMenuBGMAudioSource.isPlaying)
         {
             mainMenuBGMAudioSource.Play();
         }

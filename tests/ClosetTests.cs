@@ -223,6 +223,23 @@ public class ClosetTests : SceneTest
     }
 
     [Fact]
+    public void ADeclinedTryOnPutsABoughtSwimsuitBackWithItsSkin()
+    {
+        Load(1000);
+        ToCloset();
+        TryOn("SwimSuits", "swimsuit_01_01");
+        Yes();
+        string before = Worn();
+        Assert.Contains(" SwimSuit=swimsuit_01_01", before);
+
+        TryOn("Shirts", "02_DU_shirt_dress_strawberrypink");
+        No();
+
+        Assert.Equal(before, Worn());
+        Assert.Equal("skin_01_01N", Skin);
+    }
+
+    [Fact]
     public void ADeclinedHatPutsTheWornCrownBack()
     {
         PlayedBefore(1, 1);
@@ -265,6 +282,14 @@ public class ClosetTests : SceneTest
         model.ChangeHat("");
         Assert.Contains(" Hair3", Worn());
         Assert.DoesNotContain(" Hair5", Worn());
+
+        model.ChangeHat("hat_02_01");
+        model.ChangeHairs("hairs_02_01");
+        Assert.Contains(" Hair4=hairs_02_01", Worn());
+        model.ChangeCrown("crown_01_01");
+        Assert.Contains(" Hair2=hairs_02_01", Worn());
+        Assert.DoesNotContain(" Hair4", Worn());
+        Assert.DoesNotContain(" Hat", Worn());
     }
 
     [Fact]
@@ -282,6 +307,11 @@ public class ClosetTests : SceneTest
         model.ChangeDress("swimsuit_01_01");
         model.ChangeBottoms("pants_01");
         Assert.Equal("skin_01_01", Skin);
+        Assert.DoesNotContain(" SwimSuit", Worn());
+        model.ChangeDress("swimsuit_01_01");
+        model.ResetCharacter();
+        Assert.Equal("skin_01_01", Skin);
+        Assert.DoesNotContain(" SwimSuit", Worn());
     }
 
     [Fact]

@@ -29,6 +29,7 @@ public class EngineTests : SceneTest
         Run(1f);
         sound.MuteAllSounds();
         sound.PlaySFXClip(SoundManager.SoundClipName.Tap);
+        sound.PlayMainMenuBGMClip();
         Assert.False(sound.mainMenuBGMAudioSource.isPlaying);
         Assert.False(sound.sfxAudioSource.isPlaying);
         Assert.Equal(0f, sound.sfxAudioSource.volume);
@@ -100,9 +101,16 @@ public class EngineTests : SceneTest
         Assert.True(panned.x > 0.5f && panned.y > 0.3f);
         Host.Key(KeyCode.R);
         Host.Frame(0.05f);
+        Run(1f);
 
         Assert.True((map.position - home).x < panned.x / 5f);
         Assert.Equal(home.z, map.position.z);
+
+        Host.Mouse(1120f, 600f, false);
+        Scene.Find<BoxCollider>("Map").size = new Vector3(0.1f, 0.1f, 0.1f);
+        Host.Mouse(1120f, 600f, true);
+        Run(1f);
+        Assert.True((map.position - home).magnitude < panned.x / 5f);
     }
 
     [Fact]
@@ -119,6 +127,33 @@ public class EngineTests : SceneTest
         Assert.Equal(start - 12f, second.position.y, 2);
         Assert.True(first.position.y > third.position.y);
         Assert.Equal(5f, first.position.z);
+
+        Transform up = Scroller(ScrollingScript2D.ScrollDirection.Up, true);
+        Transform still = Scroller(ScrollingScript2D.ScrollDirection.Down, false);
+        Run(6f);
+        Assert.True(up.GetChild(0).position.y < up.GetChild(2).position.y);
+        Assert.Equal(-12f, still.GetChild(0).position.y, 1);
+    }
+
+    /// <summary>A scroller whose three parts lie 10 apart, ahead of the camera in its direction.</summary>
+    static Transform Scroller(ScrollingScript2D.ScrollDirection direction, bool looping)
+    {
+        GameObject root = new GameObject("Scroller" + direction);
+        root.SetActive(false);
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject part = new GameObject("Part" + i);
+            part.transform.parent = root.transform;
+            part.transform.position = new Vector3(0f, direction == ScrollingScript2D.ScrollDirection.Up ? -10f * i : 10f * i, 0f);
+        }
+        ScrollingScript2D scroller = root.AddComponent<ScrollingScript2D>();
+        scroller.scrollDirection = direction;
+        scroller.isLooping = looping;
+        scroller.offset = new Vector2(0f, 10f);
+        scroller.speed = new Vector2(0f, 2f);
+        scroller.direction = new Vector2(0f, 1f);
+        root.SetActive(true);
+        return root.transform;
     }
 
     [Fact]

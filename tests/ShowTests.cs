@@ -123,6 +123,29 @@ public class ShowTests : SceneTest
     }
 
     [Fact]
+    public void ABoughtSwimsuitIsShotWithoutBottomsAndComesOffForAShirtAGownOrANewLevel()
+    {
+        Load(1000);
+        ToCloset();
+        TryOn("SwimSuits", "swimsuit_01_01");
+        Yes();
+        Next();
+        Assert.Contains(" PhotoSwimSuit=swimsuit_01_01", Worn("PhotoModel"));
+        Assert.DoesNotContain(" PhotoPants", Worn("PhotoModel"));
+
+        PhotoshootOutfitProperties photo = Scene.Find<PhotoshootOutfitProperties>("PhotoModel");
+        photo.ChangeDress("shirt_01_01");
+        Assert.DoesNotContain(" PhotoSwimSuit", Worn("PhotoModel"));
+        photo.ChangeDress("swimsuit_01_01");
+        photo.ChangeDress("gown_01_01");
+        Assert.DoesNotContain(" PhotoSwimSuit", Worn("PhotoModel"));
+        photo.ChangeDress("swimsuit_01_01");
+        MenuManager.Instance.PopMenuToState(State.LevelSelection);
+        Level("Level1");
+        Assert.DoesNotContain(" PhotoSwimSuit", Worn("PhotoModel"));
+    }
+
+    [Fact]
     public void ANewLevelTakesEveryBagOffThePhotoShootModel()
     {
         Load(1000);
