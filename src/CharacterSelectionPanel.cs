@@ -53,8 +53,8 @@ public class CharacterSelectionPanel : BaseMenu {
 		SetCharacterSkin (character.name);
 		// Loads a HUD texture named like the character's texture; Resources.Load gives null if
 		// none exists.
-		Texture sec_tex = Resources.Load<Texture> ("Hud/" + character.GetComponent<UITexture> ().mainTexture.name);
-		HudMenu.Instance.profilePicture.mainTexture = sec_tex;
+		Texture hudTexture = Resources.Load<Texture> ("Hud/" + character.GetComponent<UITexture> ().mainTexture.name);
+		HudMenu.Instance.profilePicture.mainTexture = hudTexture;
 		HudMenu.Instance.updateHUD ();
 		HudMenu.Instance.gameObject.SetActive(true);
 		if (GameManager.Instance.charactersDictionary [character.name].isLocked) {

@@ -31,7 +31,7 @@ public class ItemsPanelsHandler : Singleton<ItemsPanelsHandler> {
 	/// When set, PlayTheTween replays the hue bar forward. Only the Gowns, Shirts, Skirts and Hairs
 	/// cases set it.
 	/// </summary>
-	bool flag;
+	bool replayHueBar;
 
 	// Use this for initialization
 	void Start () {
@@ -135,7 +135,7 @@ public class ItemsPanelsHandler : Singleton<ItemsPanelsHandler> {
 			// The callback fires when the reverse play ends. Each switch adds one, and
 			// PlayTheTween removes one.
 			hueBarTween.AddOnFinished(new EventDelegate.Callback (PlayTweenForward));
-			flag = true;
+			replayHueBar = true;
 			hueBarTween.PlayReverse ();
 			break;
 		case "Shoes":
@@ -162,7 +162,7 @@ public class ItemsPanelsHandler : Singleton<ItemsPanelsHandler> {
 			}
 			currentActivePanel = _shirtsPanel;
 			hueBarTween.AddOnFinished(new EventDelegate.Callback (PlayTweenForward));
-			flag = true;
+			replayHueBar = true;
 			hueBarTween.PlayReverse ();
 			break;
 		case "Skirts":
@@ -176,7 +176,7 @@ public class ItemsPanelsHandler : Singleton<ItemsPanelsHandler> {
 			}
 			currentActivePanel = _skirtsPanel;
 			hueBarTween.AddOnFinished(new EventDelegate.Callback (PlayTweenForward));
-			flag = true;
+			replayHueBar = true;
 			hueBarTween.PlayReverse ();
 			break;
 		case "Pants":
@@ -203,7 +203,7 @@ public class ItemsPanelsHandler : Singleton<ItemsPanelsHandler> {
 			}
 			currentActivePanel = _hairsPanel;
 			hueBarTween.AddOnFinished(new EventDelegate.Callback (PlayTweenForward));
-			flag = true;
+			replayHueBar = true;
 			hueBarTween.PlayReverse ();
 			break;
 		case "Bags":
@@ -295,9 +295,9 @@ public class ItemsPanelsHandler : Singleton<ItemsPanelsHandler> {
 			// Removes the first finished callback, so it does not fire again when the bar plays
 			// forward.
 			hueBarTween.RemoveOnFinished (hueBarTween.onFinished [0]);
-			if(flag)
+			if(replayHueBar)
 			{
-				flag = false;
+				replayHueBar = false;
 				// Puts the tween back at its start before playing forward, so it runs its full
 				// path.
 				hueBarTween.tweenFactor = 0;

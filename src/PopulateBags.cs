@@ -56,9 +56,9 @@ public class PopulateBags : MonoBehaviour
 		{
 			
 			// Each texture's name must be a key in bagsDictionary, or the lookup throws.
-			Texture[] _ShoesTextures = Resources.LoadAll<Texture>("Accessories/Bags/SideNavImages");
+			Texture[] _BagTextures = Resources.LoadAll<Texture>("Accessories/Bags/SideNavImages");
 			
-			foreach (Texture tex in _ShoesTextures)
+			foreach (Texture tex in _BagTextures)
 			{
 				GameObject temp = Instantiate(_bagsPrefab) as GameObject;
 				temp.name = tex.name;

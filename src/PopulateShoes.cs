@@ -40,10 +40,10 @@ public class PopulateShoes : MonoBehaviour
     {
         for(int i = 0; i < transform.childCount; ++i)
         {
-            ItemsExtended d = transform.GetChild(i).GetComponent<ItemsExtended>();
+            ItemsExtended itemChild = transform.GetChild(i).GetComponent<ItemsExtended>();
             // Every child's id must be a key in shoesDictionary, or the lookup throws.
-            d.isLocked = GameManager.Instance.shoesDictionary[d.id].isLocked;
-            d.applyUIChanges();
+            itemChild.isLocked = GameManager.Instance.shoesDictionary[itemChild.id].isLocked;
+            itemChild.applyUIChanges();
         }
     }
 
@@ -67,10 +67,10 @@ public class PopulateShoes : MonoBehaviour
                 _shoeInstance.GetComponent<UITexture>().MakePixelPerfect();
                 _shoeInstance.GetComponent<UITexture>().MakePixelPerfect();
 
-                ItemsExtended x = _shoeInstance.GetComponent<ItemsExtended>();
+                ItemsExtended itemData = _shoeInstance.GetComponent<ItemsExtended>();
                 // The texture name is the dictionary key, so every image needs an entry.
-                GameManager.Instance.shoesDictionary[_shoeInstance.name].makeClone(ref x);
-                x.applyUIChanges();
+                GameManager.Instance.shoesDictionary[_shoeInstance.name].makeClone(ref itemData);
+                itemData.applyUIChanges();
             }
         }
 

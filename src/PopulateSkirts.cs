@@ -38,10 +38,10 @@ public class PopulateSkirts : MonoBehaviour
         // Starts at 1 to skip the fixed first child.
         for(int i = 1; i < transform.childCount; ++i)
         {
-            ItemsExtended d = transform.GetChild(i).GetComponent<ItemsExtended>();
+            ItemsExtended itemChild = transform.GetChild(i).GetComponent<ItemsExtended>();
             // Each item's id must be a key in skirtsDictionary, or the lookup throws.
-            d.isLocked = GameManager.Instance.skirtsDictionary[d.id].isLocked;
-            d.applyUIChanges();
+            itemChild.isLocked = GameManager.Instance.skirtsDictionary[itemChild.id].isLocked;
+            itemChild.applyUIChanges();
         }
     }
 
@@ -64,10 +64,10 @@ public class PopulateSkirts : MonoBehaviour
                 _skirtInstance.GetComponent<UITexture>().mainTexture = _skirt;
                 _skirtInstance.GetComponent<UITexture>().MakePixelPerfect();
 
-                ItemsExtended x = _skirtInstance.GetComponent<ItemsExtended>();
+                ItemsExtended itemData = _skirtInstance.GetComponent<ItemsExtended>();
                 // The texture name is the key, so every skirt image needs an entry.
-                GameManager.Instance.skirtsDictionary[_skirt.name].makeClone(ref x);
-                x.applyUIChanges();
+                GameManager.Instance.skirtsDictionary[_skirt.name].makeClone(ref itemData);
+                itemData.applyUIChanges();
             }
         }
 

@@ -38,10 +38,10 @@ public class PopulateSwimSuit : MonoBehaviour
         // Starts at 1 to skip the fixed first child.
         for(int i = 1; i < transform.childCount; ++i)
         {
-            ItemsExtended d = transform.GetChild(i).GetComponent<ItemsExtended>();
+            ItemsExtended itemChild = transform.GetChild(i).GetComponent<ItemsExtended>();
             // Each item's id must be a key in swimsuitsDictionary, or the lookup throws.
-            d.isLocked = GameManager.Instance.swimsuitsDictionary[d.id].isLocked;
-            d.applyUIChanges();
+            itemChild.isLocked = GameManager.Instance.swimsuitsDictionary[itemChild.id].isLocked;
+            itemChild.applyUIChanges();
         }
     }
     
@@ -64,10 +64,10 @@ public class PopulateSwimSuit : MonoBehaviour
                 swimSuitInstance.GetComponent<UITexture>().mainTexture = swimSuit;
                 swimSuitInstance.GetComponent<UITexture>().MakePixelPerfect();
 
-                ItemsExtended x = swimSuitInstance.GetComponent<ItemsExtended>();
+                ItemsExtended itemData = swimSuitInstance.GetComponent<ItemsExtended>();
                 // The texture name is the key, so every swimsuit image needs an entry.
-                GameManager.Instance.swimsuitsDictionary[swimSuit.name].makeClone(ref x);
-                x.applyUIChanges();
+                GameManager.Instance.swimsuitsDictionary[swimSuit.name].makeClone(ref itemData);
+                itemData.applyUIChanges();
             }
         }
 

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// </summary>
 public class PrepareOutfit : MonoBehaviour
 {
-    private const int LAST_VOTE = 4;
+    public const int LAST_VOTE = 4;
 
     public int voteCount;
     public PhotoshootOutfitProperties playerModel;

@@ -98,13 +98,13 @@ public class ShopPanel : BaseMenu {
     /// </summary>
     public void populateShopItems()
     {
-        string[] array = new string[shopItemsList.Count];
-        shopItemsList.Keys.CopyTo(array, 0);
-        string level = string.Empty;
+        string[] itemKeys = new string[shopItemsList.Count];
+        shopItemsList.Keys.CopyTo(itemKeys, 0);
+        string itemKey = string.Empty;
 
         for (int i = 0; i < shopItemsList.Count; i++)
         {
-            level = array[i];
+            itemKey = itemKeys[i];
 
             if (shopItemPrefab != null)
             {
@@ -117,7 +117,7 @@ public class ShopPanel : BaseMenu {
 
                     // The category match ignores case and accepts singular and plural forms. The
                     // skin tone tab also accepts "avatar" and "avatars".
-                    switch (shopItemsList[level].itemProperties.category.ToLower())
+                    switch (shopItemsList[itemKey].itemProperties.category.ToLower())
                     {
                         case "dresses":
                         case "dress":
@@ -175,14 +175,14 @@ public class ShopPanel : BaseMenu {
                         continue;
                     }
                     
-                    Debug.Log("Item Found" + shopItemsList[level].itemProperties.category.ToLower());
+                    Debug.Log("Item Found" + shopItemsList[itemKey].itemProperties.category.ToLower());
                     shopItemObj.GetComponent<UIDragScrollView>().scrollView = targetWindow.GetComponent<UIScrollView>();
                     // Reparenting keeps the world scale, so the local scale is reset to keep the
                     // prefab's own size inside the grid.
                     shopItemObj.transform.parent = targetGrid.transform;
                     shopItemObj.transform.localScale = Vector3.one;
                     ShopItem shopItem = shopItemObj.GetComponent<ShopItem>();
-                    shopItem.initShopItem(shopItemsList[level]);
+                    shopItem.initShopItem(shopItemsList[itemKey]);
                     shopItemObj.GetComponent<UIDragScrollView>().enabled = true;
 
 

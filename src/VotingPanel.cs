@@ -100,7 +100,7 @@ public class VotingPanel : BaseMenu {
                 coins.transform.GetChild(0).GetComponent<ParticleEmitter>().emit = true;
                 SoundManager.Instance.PlaySFXClip(SoundManager.SoundClipName.Magical, false);
             }
-			else if(po.voteCount == 4 && !isVotingEnded)
+			else if(po.voteCount == PrepareOutfit.LAST_VOTE && !isVotingEnded)
 			{
                 // The ad waits 0.8 s and the popup waits 1 s, so the coin effect starts first.
                 Invoke("ShowAd", 0.8f);
